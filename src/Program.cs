@@ -16,9 +16,6 @@ namespace ConsoleApp2
             string json = sr.ReadToEnd();
             sr.Close();
             var quotes = JsonConvert.DeserializeObject<List<QuoteEntry>>(json);
-            // Sorting first puts entries that share an Index next to each other, which Check
-            // relies on to find duplicates.
-            quotes.Sort((x, y) => x.Index.CompareTo(y.Index));
             int newIndex = 1;
             if (args.Length > 0)
             {
@@ -45,6 +42,9 @@ namespace ConsoleApp2
                     quotes.Add(q);
                 }
             }
+            // Sorting first puts entries that share an Index next to each other, which Check
+            // relies on to find duplicates.
+            quotes.Sort((x, y) => x.Index.CompareTo(y.Index));
             // A single pass gives unique Index values 1..n in sorted order, so the second Check
             // returns false and the loop ends.
             while (Check(quotes))

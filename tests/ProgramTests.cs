@@ -68,6 +68,15 @@ namespace ConsoleApp2.Tests
         }
 
         [Fact]
+        public void Add_RenumbersWhenTheNewIndexRepeatsOneBelowAGap()
+        {
+            var (output, file) = Run("[{\"Index\":1},{\"Index\":4},{\"Index\":5},{\"Index\":6}]", "E\nq7\n", "add");
+
+            Assert.Contains("Index 5 has already been used", output);
+            Assert.Equal(new[] { 1, 2, 3, 4, 5 }, Indexes(file));
+        }
+
+        [Fact]
         public void Add_EmptyAnswersBecomeNext()
         {
             var (_, file) = Run("[]", "\n\n", "ADD");
